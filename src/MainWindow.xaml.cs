@@ -34,6 +34,7 @@ namespace Search_Lannorio_System
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            UC_Search.TableData.Serialize();
         }
 
         private void Button_Click_1(object sender, RoutedEventArgs e)

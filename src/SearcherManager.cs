@@ -15,9 +15,9 @@ namespace Search_Lannorio_System
         List<Client> clients;
         int countThreads;
         /// <summary>
-        /// async void: callers cannot await completion.
+        /// The returned task ends when every client has been searched.
         /// </summary>
-        public async void Search(UC_Search userControl)
+        public async Task Search(UC_Search userControl)
         {
             await Task.Run(() => {
                 List<List<Client>> newClients = splitListIntoSmallerLists(clients, countThreads);

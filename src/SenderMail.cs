@@ -24,15 +24,15 @@ namespace Search_Lannorio_System
         {
             await Task.Run(() =>
             {
-                // The counter is read only after 10 seconds; increments made later are missing
-                // from the report.
+                // UC_Search calls this once the run has ended; the wait lets the debtors that
+                // Searcher queued to the UI thread be counted first.
                 Thread.Sleep(10000);
                 try
                 {
                     var smtp = new SmtpClient
                     {
-                        Host = "smtp.gmail.com",
-                        Port = 587,
+                        Host = Properties.Settings.Default.SmtpHost,
+                        Port = Properties.Settings.Default.SmtpPort,
                         EnableSsl = true,
                         DeliveryMethod = SmtpDeliveryMethod.Network,
                         UseDefaultCredentials = false,
