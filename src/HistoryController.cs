@@ -14,7 +14,7 @@ namespace Search_Lannorio_System
             try
             {
                 // Any error, such as a missing history folder, is ignored.
-                File.Create(path);
+                File.Create(path).Dispose();
             }
             catch
             {

@@ -29,8 +29,8 @@ namespace Search_Lannorio_System
             var service = ChromeDriverService.CreateDefaultService();
             service.HideCommandPromptWindow = true;
 
-            // Each client gets its own Chrome instance.
-            IWebDriver driver = new ChromeDriver(service, options);
+            // Each client gets its own Chrome instance, quit when this method ends.
+            using IWebDriver driver = new ChromeDriver(service, options);
 
             driver.Manage().Timeouts().PageLoad = TimeSpan.FromSeconds(30);
             driver.Navigate().GoToUrl("https://supreme.court.gov.ua/supreme/pro_sud/og_pov/");
@@ -64,44 +64,43 @@ namespace Search_Lannorio_System
                     var cols = item.FindElements(By.TagName("td"));
                     
                     // Matches on the exact code in the third cell or the name inside the fourth.
-                    // An empty name is contained in every string. Rows with fewer cells throw and
-                    // are skipped.
-                    if(cols[2].Text == client.Code || cols[3].Text.Contains(client.NameOrganization))
+                    // A client with no name matches on the code alone. Rows with fewer cells throw
+                    // and are skipped.
+                    if(cols[2].Text == client.Code || (!string.IsNullOrEmpty(client.NameOrganization) && cols[3].Text.Contains(client.NameOrganization)))
                     {
                         isK = true;
-                        // This is queued to the UI thread, so the flag, click and count happen
-                        // after the loop has already broken out.
-                        Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                        // The flag, wait and click run here on the search thread; the count and
+                        // the view wait for the UI thread before the loop breaks out.
+                        client.IsBankrut = true;
+                        Thread.Sleep(5000);
+
+                        try
                         {
-                            client.IsBankrut = true;
-                            Thread.Sleep(5000);
-
-                            try
+                            item.Click();
+                            var mainWindow = driver.CurrentWindowHandle;
+                            // The first handle other than the current one is taken as the
+                            // notice page. If none opened, the current page's URL is stored.
+                            foreach (var window in driver.WindowHandles)
                             {
-                                item.Click();
-                                var mainWindow = driver.CurrentWindowHandle;
-                                // The first handle other than the current one is taken as the
-                                // notice page. If none opened, the current page's URL is stored.
-                                foreach (var window in driver.WindowHandles)
+                                if (mainWindow != window)
                                 {
-                                    if (mainWindow != window)
-                                    {
-                                        driver.SwitchTo().Window(window);
-                                        break;
-                                    }
+                                    driver.SwitchTo().Window(window);
+                                    break;
                                 }
-                                client.Url = driver.Url;
                             }
-                            catch
-                            {
+                            client.Url = driver.Url;
+                        }
+                        catch
+                        {
 
-                            }
+                        }
 
+                        Application.Current.Dispatcher.Invoke(new Action(() =>
+                        {
                             // Only raised on the UI thread.
                             SearchCounter.counter++;
                             userControl.MarkerPosition(client);
-
-                        }), null);
+                        }));
                         
                     }
                 }

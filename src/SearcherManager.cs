@@ -27,7 +27,16 @@ namespace Search_Lannorio_System
                 {
                     foreach (var item in users)
                     {
-                        Searcher searcher = new Searcher(item, userControl);
+                        // A client whose page or element fails, or that has no code, stays
+                        // unflagged and the run goes on with the next.
+                        try
+                        {
+                            Searcher searcher = new Searcher(item, userControl);
+                        }
+                        catch
+                        {
+
+                        }
                     }
                 }
             });

@@ -24,12 +24,12 @@ namespace Search_Lannorio_System
         {
             await Task.Run(() =>
             {
-                // UC_Search calls this once the run has ended; the wait lets the debtors that
-                // Searcher queued to the UI thread be counted first.
+                // UC_Search calls this once the run has ended, with every debtor already
+                // counted; the report goes out ten seconds later.
                 Thread.Sleep(10000);
                 try
                 {
-                    var smtp = new SmtpClient
+                    using (var smtp = new SmtpClient
                     {
                         Host = Properties.Settings.Default.SmtpHost,
                         Port = Properties.Settings.Default.SmtpPort,
@@ -37,7 +37,7 @@ namespace Search_Lannorio_System
                         DeliveryMethod = SmtpDeliveryMethod.Network,
                         UseDefaultCredentials = false,
                         Credentials = new NetworkCredential(fromAddress.Address, fromPassword)
-                    };
+                    })
                     using (var message = new MailMessage(fromAddress, toAddress)
                     {
                         Subject = subject,
