@@ -44,7 +44,7 @@ namespace Search_Lannorio_System
             if (!string.IsNullOrEmpty(client.NameOrganization))
             {
                 driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(30);
-                driver.FindElement(By.CssSelector("#firmname")).SendKeys(client.NameOrganization.ToString());
+                driver.FindElement(By.CssSelector("#firmname")).SendKeys(client.NameOrganization);
             }
             driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(30);
             var searchButton = driver.FindElement(By.CssSelector("#search"));
@@ -58,7 +58,7 @@ namespace Search_Lannorio_System
 
             foreach (var item in rows)
             {
-                var isK = false;
+                var isMatch = false;
                 try
                 {
                     var cols = item.FindElements(By.TagName("td"));
@@ -68,7 +68,7 @@ namespace Search_Lannorio_System
                     // and are skipped.
                     if(cols[2].Text == client.Code || (!string.IsNullOrEmpty(client.NameOrganization) && cols[3].Text.Contains(client.NameOrganization)))
                     {
-                        isK = true;
+                        isMatch = true;
                         // The flag, wait and click run here on the search thread; the count and
                         // the view wait for the UI thread before the loop breaks out.
                         client.IsBankrut = true;
@@ -109,7 +109,7 @@ namespace Search_Lannorio_System
 
                 }
                 // Stop at the first matching row so a client is counted at most once.
-                if (isK) break;
+                if (isMatch) break;
             }
         }
 
