@@ -31,7 +31,7 @@ namespace Search_Lannorio_System
                         // unflagged and the run goes on with the next.
                         try
                         {
-                            Searcher searcher = new Searcher(item, userControl);
+                            new Searcher(item, userControl);
                         }
                         catch
                         {

@@ -16,7 +16,7 @@ namespace Search_Lannorio_System
         /// Read once when the class is first used. A missing file or bad address makes the type
         /// initializer throw, and every later use of SenderMail fails.
         /// </summary>
-        static MailAddress toAddress = new MailAddress(File.ReadAllText(Path.GetDirectoryName(Application.ExecutablePath) + $"\\data\\settings\\email\\email.txt"), "To Recipient");
+        static MailAddress toAddress = new MailAddress(File.ReadAllText(Path.GetDirectoryName(Application.ExecutablePath) + "\\data\\settings\\email\\email.txt"), "To Recipient");
         static string fromPassword = "YOUR_APP_PASSWORD";
         static string subject = "Звіт з пошуку інформації про банкрутсва";
 

@@ -31,7 +31,7 @@ namespace Search_Lannorio_System
             {
                 // If the table folder is missing, this throws before the Clear calls and the lists
                 // stay unchanged. A missing table.xml leaves them empty.
-                string[] files = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath) + "\\data\\table");
+                Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath) + "\\data\\table");
                 Clients.Clear();
                 Debtors.Clear();
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(TableData));
@@ -62,7 +62,7 @@ namespace Search_Lannorio_System
                 using (FileStream fs = new FileStream(Path.GetDirectoryName(Application.ExecutablePath) + "\\data\\table\\table.xml", FileMode.OpenOrCreate))
                 {
                     formatter.Serialize(fs, tableData);
-                };
+                }
             }
             catch (IOException)
             {

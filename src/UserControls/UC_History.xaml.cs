@@ -30,7 +30,7 @@ namespace Search_Lannorio_System.UserControls
 
             // The history folder must exist or GetFiles throws and the view cannot be built. File
             // order is not guaranteed.
-            string[] files = Directory.GetFiles(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + $"\\data\\history");
+            string[] files = Directory.GetFiles(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\data\\history");
             foreach (var item in files)
             {
                 FileInfo fileInfo = new FileInfo(item);
@@ -53,7 +53,7 @@ namespace Search_Lannorio_System.UserControls
                 textBlock.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
                 textBlock.VerticalAlignment = VerticalAlignment.Center;
 
-                System.Windows.Controls.Grid.SetColumn(textBlock, 0);
+                Grid.SetColumn(textBlock, 0);
 
                 System.Windows.Controls.Button button = new System.Windows.Controls.Button();
                 button.Content = "Переглянути";
@@ -62,7 +62,7 @@ namespace Search_Lannorio_System.UserControls
                 button.Height = 35d;
                 // Every button shares this handler and holds no link to its file.
                 button.Click += Button_Click;
-                System.Windows.Controls.Grid.SetColumn(button, 1);
+                Grid.SetColumn(button, 1);
 
                 grid.Children.Add(textBlock);
                 grid.Children.Add(button);

@@ -9,7 +9,7 @@ namespace Search_Lannorio_System.UserControls
     /// </summary>
     public partial class UC_Settings : UserControl
     {
-        string path = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + $"\\data\\settings\\email\\email.txt";
+        string path = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\data\\settings\\email\\email.txt";
 
         public UC_Settings()
         {
